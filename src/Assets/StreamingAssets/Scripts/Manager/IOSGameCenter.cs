@@ -1,0 +1,11 @@
+#region Using Statements
+using UnityEngine;
+#endregion
+
+public class IOSGameCenter : MonoBehaviour
+{
+		void Start ()
+		{
+				GameCenterManager.init ();
+		}
+}
