@@ -77,12 +77,13 @@ public static class Host
 		Run(Frame);
 	}
 
-	// The key is held until the chicken hops, at most 0.1 s, then the hop's 0.2 s run.
+	// The key is held until the chicken hops, at most 0.1 s (ActorCore's move rate, and a frame for
+	// the rounding of its timer), then the hop's 0.2 s run.
 	static void Hold(KeyCode key)
 	{
 		int row = ActorCore.Instance.主角当前Y;
 		Input.held.Add(key);
-		for (int i = 0; i < 6 && row == ActorCore.Instance.主角当前Y; i++)
+		for (int i = 0; i < 7 && row == ActorCore.Instance.主角当前Y; i++)
 			Engine.Step(Frame);
 		Input.held.Remove(key);
 		Run(ConfigData.移动速度_秒);
