@@ -54,11 +54,16 @@ public class 道路Tests
 	}
 
 	[Fact]
-	public void 装饰物走过后到前面_二十行后销毁()
+	public void 波纹有图与速度_装饰物走过后到前面_二十行后销毁()
 	{
 		游戏.新玩家();
 		游戏.启动();
 		Host.Do("start");
+		Assert.All(Engine.scene.Select(o => o.GetComponent<波纹Core>()).Where(r => r != null), 波纹 =>
+		{
+			Assert.StartsWith(TempData.场景资源.波纹图片_全.name.Split('/')[0] + "/波纹_", 波纹.GetComponent<SpriteRenderer>().sprite.name);
+			Assert.InRange(波纹.GetComponent<Animator>().speed, 0.4f, 0.6f);
+		});
 		装饰Core 树 = Engine.scene.Select(o => o.GetComponent<装饰Core>()).First(d => d != null && d.装饰物Y == 1);
 		Assert.Equal("Default", 树.GetComponent<SpriteRenderer>().sortingLayerName);
 		游戏.跳();
