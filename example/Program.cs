@@ -12,6 +12,7 @@ using UnityEngine.UI;
 public static class Host
 {
 	public const float Frame = 1f / 60f;
+	const string Commands = "commands: start, left, right, up, tap X, wait SECONDS, restart, noads, ad, quit";
 	public static GameObject Canvas;
 	public static Button StartButton, RestartButton, NoAdsButton, AdButton;
 	static readonly Dictionary<AudioSource, int> soundsShown = new Dictionary<AudioSource, int>();
@@ -20,7 +21,7 @@ public static class Host
 	public static void Main()
 	{
 		Launch();
-		Console.WriteLine("Jump Chicken. Commands: start, left, right, up, tap X, wait SECONDS, restart, noads, ad, quit");
+		Console.WriteLine("Jump Chicken. " + Commands);
 		Console.WriteLine(Status());
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
@@ -63,7 +64,7 @@ public static class Host
 				Run(ConfigData.移动速度_秒);
 				break;
 			case "wait": Run(float.Parse(words[1])); break;
-			default: Console.WriteLine("commands: start, left, right, up, tap X, wait SECONDS, restart, noads, ad, quit"); break;
+			default: Console.WriteLine(Commands); break;
 		}
 	}
 
