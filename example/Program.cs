@@ -58,9 +58,7 @@ public static class Host
 			case "right": Hold(KeyCode.RightArrow); break;
 			case "up": Hold(KeyCode.UpArrow); break;
 			case "tap":
-				Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(float.Parse(words[1]), Screen.height / 2f) } };
-				Engine.Step(Frame);
-				Input.touches = new Touch[0];
+				TouchScreen(float.Parse(words[1]), false);
 				Run(ConfigData.移动速度_秒);
 				break;
 			case "wait": Run(float.Parse(words[1])); break;
@@ -68,11 +66,25 @@ public static class Host
 		}
 	}
 
-	// A user can only press a button that is on screen.
+	// A finger touches the screen for a frame, at x on the screen's middle line or on a button.
+	static void TouchScreen(float x, bool onButton)
+	{
+		Input.touches = new[] { new Touch { fingerId = 0, phase = TouchPhase.Began, position = new Vector2(x, Screen.height / 2f) } };
+		if (onButton)
+			UnityEngine.EventSystems.EventSystem.current.fingersOnUI.Add(0);
+		Engine.Step(Frame);
+		Input.touches = new Touch[0];
+		UnityEngine.EventSystems.EventSystem.current.fingersOnUI.Clear();
+	}
+
+	// A user can only press a button that is on screen; it clicks as the finger lifts.
 	static void Click(Button button)
 	{
 		if (button.gameObject.activeInHierarchy)
+		{
+			TouchScreen(Screen.width / 2f, true);
 			button.onClick.Invoke();
+		}
 		else
 			Console.WriteLine(button.name + " is not on screen");
 		Run(Frame);

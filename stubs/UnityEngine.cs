@@ -50,6 +50,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
+		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}

@@ -22,7 +22,7 @@ public class 启动Tests
 	}
 
 	[Fact]
-	public void 触摸左半屏跳左上_右半屏跳右上()
+	public void 触摸左半屏跳左上_右半屏跳右上_按钮上不跳()
 	{
 		foreach ((int 触摸X, int 列) in new[] { (100, 2), (600, 3) })
 		{
@@ -32,6 +32,11 @@ public class 启动Tests
 			Host.Do("tap " + 触摸X);
 			Assert.Equal((列, 1), (ActorCore.Instance.主角当前X, ActorCore.Instance.主角当前Y));
 		}
+		游戏.启动();
+		Host.Do("start");
+		Assert.True(UI_Start.Instance.自己广告面板.activeSelf);
+		Host.Do("ad");
+		Assert.Equal((3, 0, (int)Enums.游戏状态.准备开始), (ActorCore.Instance.主角当前X, ActorCore.Instance.主角当前Y, TempData.游戏状态));
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class TouchControl : MonoBehaviour
     {
         //在ios设备里，GetMouseButtonDown是对第一个手指起作用的。在编辑器里只对鼠标生效
         if (Input.touchCount <= 0) return;
-        if (Input.touchCount == 1 && Input.touches[0].phase == TouchPhase.Began && !EventSystem.current.IsPointerOverGameObject())
+        if (Input.touchCount == 1 && Input.touches[0].phase == TouchPhase.Began && !EventSystem.current.IsPointerOverGameObject(Input.touches[0].fingerId))
         {
             //屏幕左边
             if (Input.touches[0].position.x < Screen.width / 2)
