@@ -7,6 +7,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Host
@@ -71,10 +72,10 @@ public static class Host
 	{
 		Input.touches = new[] { new Touch { fingerId = 0, phase = TouchPhase.Began, position = new Vector2(x, Screen.height / 2f) } };
 		if (onButton)
-			UnityEngine.EventSystems.EventSystem.current.fingersOnUI.Add(0);
+			EventSystem.current.fingersOnUI.Add(0);
 		Engine.Step(Frame);
 		Input.touches = new Touch[0];
-		UnityEngine.EventSystems.EventSystem.current.fingersOnUI.Clear();
+		EventSystem.current.fingersOnUI.Clear();
 	}
 
 	// A user can only press a button that is on screen; it clicks as the finger lifts.
