@@ -7,44 +7,42 @@ public class UserManager : MonoBehaviour
 
 	public static int SaveAndGetBestScore(out bool newhighest)
     {
-        int num = PlayerPrefs.GetInt("BestScore");//取之前的本地记录
-        if (TempData.当前得分 > num)
+        int 最高分 = PlayerPrefs.GetInt("BestScore");//取之前的本地记录
+        if (TempData.当前得分 > 最高分)
         {
             newhighest = true;
-            num = TempData.当前得分;
-            PlayerPrefs.SetInt("BestScore", num);//存本地记录
+            最高分 = TempData.当前得分;
+            PlayerPrefs.SetInt("BestScore", 最高分);//存本地记录
         }
         else
         {
             newhighest = false;
         }
-        return num;
+        return 最高分;
     }
 
     public static int GetBestScore()
     {
-        int num = PlayerPrefs.GetInt("BestScore");
-        return num;
+        return PlayerPrefs.GetInt("BestScore");
     }
 
     public static int GetTotalScore()
     {
-        int num = PlayerPrefs.GetInt("TotalScore");
-        return num;
+        return PlayerPrefs.GetInt("TotalScore");
     }
 
     public static int AddTotalScore(int num)
     {
-        int num2 = UserManager.GetTotalScore() + num;
-        PlayerPrefs.SetInt("TotalScore", num2);
-        return num2;
+        int 总分 = UserManager.GetTotalScore() + num;
+        PlayerPrefs.SetInt("TotalScore", 总分);
+        return 总分;
     }
 
     public static bool 判断是否购买了屏蔽广告()
     {
         bool result = false;
-        string @string = PlayerPrefs.GetString("noads");
-        if (!string.IsNullOrEmpty(@string) && @string == "true")
+        string noads = PlayerPrefs.GetString("noads");
+        if (!string.IsNullOrEmpty(noads) && noads == "true")
         {
             result = true;
             TempData.是否屏蔽广告 = 1;
