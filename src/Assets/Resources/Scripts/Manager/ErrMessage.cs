@@ -8,14 +8,13 @@ public class ErrMessage : MonoBehaviour
     private bool badSetup;
     private void Awake()
     {
-        Application.RegisterLogCallback(new Application.LogCallback(this.OnLog));
+        Application.RegisterLogCallback(this.OnLog);
     }
     private void OnLog(string message, string stacktrace, LogType type)
     {
         if (type == LogType.Error)
         {
-            Text text = this.txtErr;
-            text.text = text.text + "ERROR:" + message + "\r\n\r\n";
+            this.txtErr.text += "ERROR:" + message + "\r\n\r\n";
         }
     }
 }
