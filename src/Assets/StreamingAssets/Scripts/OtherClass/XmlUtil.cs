@@ -34,22 +34,22 @@ public class XmlUtil
 	//将对象转换为指定XML，utf-8
     public static string Serializer(Type type, object obj)
     {
-        MemoryStream Stream = new MemoryStream();
+        MemoryStream stream = new MemoryStream();
 		XmlSerializer xml = new XmlSerializer(type);
 		try
 		{
-			xml.Serialize(Stream, obj);
+			xml.Serialize(stream, obj);
 		}
 		catch (InvalidOperationException)
 		{
 			throw;
 		}
-        Stream.Position = 0;
-        StreamReader sr = new StreamReader(Stream);
+        stream.Position = 0;
+        StreamReader sr = new StreamReader(stream);
         string str = sr.ReadToEnd();
 
         sr.Dispose();
-        Stream.Dispose();
+        stream.Dispose();
 
         return str;
     } 
