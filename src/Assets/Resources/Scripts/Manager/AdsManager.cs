@@ -40,7 +40,7 @@ public class AdsManager : MonoBehaviour
         }
         else
         {
-            是否屏蔽广告 = (TempData.是否屏蔽广告 == 1) ? true : false;
+            是否屏蔽广告 = TempData.是否屏蔽广告 == 1;
         }
 
         
