@@ -78,7 +78,7 @@ public class 装饰Creator : MonoBehaviour
 	}
 	public void 创建独立装饰物(int x, int y, int type = -1)
 	{
-		int LV = 6;		
+		int 波纹方向 = (int)Enums.方向类别.全;		
 		Sprite sp = null;		
 		if(type < 0) type = UnityEngine.Random.Range(1, 8);   //随机创建装饰物物
 		Vector3 pos = RoadCore.GetRoadPoint(x, y);
@@ -118,7 +118,7 @@ public class 装饰Creator : MonoBehaviour
 				break;
 		}
 		RoadCreator.Instance.方法_创建道路对象(x, y);//创建一个普通路
-		RoadCreator.Instance.方法_创建波纹对象(LV, x, y);//创建波纹
+		RoadCreator.Instance.方法_创建波纹对象(波纹方向, x, y);//创建波纹
 		GameObject decorationObj = Instantiate(独立装饰物P, pos, transform.rotation) as GameObject;
 		SpriteRenderer spriteRenderer = decorationObj.GetComponent<SpriteRenderer>();
 		spriteRenderer.sprite = sp;
@@ -127,7 +127,7 @@ public class 装饰Creator : MonoBehaviour
 	}
 	public void 创建特别装饰物(int x, int y, int type = -1)
 	{
-		int LV = 6;		
+		int 波纹方向 = (int)Enums.方向类别.全;		
 		Sprite sp = null;		
 		if(type < 0) type = UnityEngine.Random.Range(1, 6);   //随机创建装饰物物
 		Vector3 pos = RoadCore.GetRoadPoint(x, y);
@@ -136,13 +136,13 @@ public class 装饰Creator : MonoBehaviour
 			case (int)Enums.特别装饰物类别.指示牌:
 				pos.y = pos.y + 1.14f;
 				sp = 特别装饰_指示牌;
-				LV = 3;
+				波纹方向 = (int)Enums.方向类别.左转右;
 				break;
 			default:
 				break;
 		}
 		RoadCreator.Instance.方法_创建道路对象(x, y);//创建一个普通路
-		RoadCreator.Instance.方法_创建波纹对象(LV, x, y);//创建波纹
+		RoadCreator.Instance.方法_创建波纹对象(波纹方向, x, y);//创建波纹
 		GameObject decorationObj = Instantiate(独立装饰物P, pos, transform.rotation) as GameObject;
 		SpriteRenderer spriteRenderer = decorationObj.GetComponent<SpriteRenderer>();
 		spriteRenderer.sprite = sp;
@@ -236,7 +236,7 @@ public class 装饰Creator : MonoBehaviour
 	{
 		Vector3 pos = RoadCore.GetRoadPoint(ActorCore.Instance.主角当前X, ActorCore.Instance.主角当前Y);
 		pos = new Vector3(pos.x - 0.2f, pos.y + 1.0f);	
-		GameObject decorationObj = Instantiate(墓碑P, pos, transform.rotation) as GameObject;
+		Instantiate(墓碑P, pos, transform.rotation);
 		
 	}
 }
