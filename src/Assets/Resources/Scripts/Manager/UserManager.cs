@@ -31,9 +31,9 @@ public class UserManager : MonoBehaviour
         return PlayerPrefs.GetInt("TotalScore");
     }
 
-    public static int AddTotalScore(int num)
+    public static int AddTotalScore(int 分数)
     {
-        int 总分 = UserManager.GetTotalScore() + num;
+        int 总分 = UserManager.GetTotalScore() + 分数;
         PlayerPrefs.SetInt("TotalScore", 总分);
         return 总分;
     }
